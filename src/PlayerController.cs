@@ -247,6 +247,7 @@ public class PlayerController : MonoBehaviour {
         convertPostoCoord(ref boardx, ref boardz, ref xpos, ref zpos, false);
 
         //check for reactor!!
+        inReactor = false;
         if (boardx == 4 || boardx == 5)
         {
             if (boardz == 3 || boardz == 6)
