@@ -43,17 +43,17 @@ public class Scene
         player.transform.position = new Vector3(5, 0, -35);
         camera.transform.position = new Vector3(0, 20, 0);
 
-        tint = addTint(board, new Color(0.2f, 0.5f, 0.5f)).GetComponent<Renderer>();
+        tint = addTint(new Color(0.2f, 0.5f, 0.5f));
         tint.gameObject.AddComponent<ColorChange>().board = board;
-        tint1 = addTint(board, new Color(0.4f, 0.4f, 0.4f)).GetComponent<Renderer>();
+        tint1 = addTint(new Color(0.4f, 0.4f, 0.4f));
         tint1.gameObject.AddComponent<ColorChange1>().board = board;
     }
 
-    private static GameObject addTint(GameObject board, Color color)
+    private static Renderer addTint(Color color)
     {
-        GameObject tinted = new GameObject();
-        tinted.AddComponent<Renderer>().material.SetColor("_Color", color);
-        return tinted;
+        Renderer renderer = new GameObject().AddComponent<Renderer>();
+        renderer.material.SetColor("_Color", color);
+        return renderer;
     }
 
     public void frame(params KeyCode[] keys)
