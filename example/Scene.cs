@@ -38,9 +38,8 @@ public class Scene
         pc.board = board;
         pc.vertOffset = 20;
         pc.smooth = 1;
-        pc.move = 10;
-        // The centre of cell (4, 1).
-        player.transform.position = new Vector3(5, 0, -35);
+        // The centre of cell (4, 3), a reactor cell, which holds no event.
+        player.transform.position = new Vector3(5, 0, -15);
         camera.transform.position = new Vector3(0, 20, 0);
 
         tint = addTint(new Color(0.2f, 0.5f, 0.5f));

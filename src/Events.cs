@@ -24,8 +24,8 @@ public class Events : MonoBehaviour {
 	
     //size indicates what dice is being rolled, tresh indicates the number a player must beat
 	bool diceRoll(int size, int tresh, int mod) {
-        // The integer Random.Range excludes its upper bound, so size 6 yields 1 to 5.
-        int diceRoll = Random.Range(1, size);
+        // The integer Random.Range excludes its upper bound, so size 6 yields 1 to 6.
+        int diceRoll = Random.Range(1, size + 1);
         if (diceRoll + mod > tresh)
         {
             return true;
@@ -39,27 +39,19 @@ public class Events : MonoBehaviour {
     //generates random events 
     public void genEvents(int chance, int range, ref int[,] positions)
     {
-        // Body cells are rows 4 and 5 at columns 3 to 6, and columns 4 and 5 at rows 3 to 6. Cells
-        // in rows 4 and 5 outside those columns are never written, so they keep the array default
-        // of 0.
+        // Body cells are rows 4 and 5 at columns 3 to 6, and columns 4 and 5 at rows 3 to 6.
         for (int i = 0; i < positions.GetLength(0); i++)
         {
             for (int j = 0; j < positions.GetLength(1); j++)
             {
                 //keep events out of body
-                if (i == 4 || i == 5)
+                if ((i == 4 || i == 5) && (j == 3 || j == 4 || j == 5 || j == 6))
                 {
-                    if (j == 3 || j == 4 || j == 5 || j == 6)
-                    {
-                        positions[i, j] = 0;
-                    }
+                    positions[i, j] = 0;
                 }
-                else if (j == 4 || j == 5)
+                else if ((j == 4 || j == 5) && (i == 3 || i == 4 || i == 5 || i == 6))
                 {
-                    if (i == 3 || i == 4 || i == 5 || i == 6)
-                    {
-                        positions[i, j] = 0;
-                    }
+                    positions[i, j] = 0;
                 }
                 //if the site was not found to be in a body, then apply chance to add event 
                 else if (Random.Range(0, 100) <= chance)
@@ -85,8 +77,12 @@ public class Events : MonoBehaviour {
         //temp solution for mini events
         if(events[x, y] == 1)
         {
-            eventText.text = "Event 1";
-            eventText.enabled = true;
+            //the label shows until a roll's result replaces it
+            if (!eventText.enabled)
+            {
+                eventText.text = "Event 1";
+                eventText.enabled = true;
+            }
 
             if (Input.GetKeyDown(KeyCode.Z))
             {
@@ -118,8 +114,11 @@ public class Events : MonoBehaviour {
         }
         else if(events[x, y] == 2)
         {
-            eventText.text = "Event 2";
-            eventText.enabled = true;
+            if (!eventText.enabled)
+            {
+                eventText.text = "Event 2";
+                eventText.enabled = true;
+            }
 
             if (Input.GetKeyDown(KeyCode.Z))
             {
@@ -148,8 +147,11 @@ public class Events : MonoBehaviour {
         }
         else if(events[x, y] == 3)
         {
-            eventText.text = "Event 3";
-            eventText.enabled = true;
+            if (!eventText.enabled)
+            {
+                eventText.text = "Event 3";
+                eventText.enabled = true;
+            }
 
             if (Input.GetKeyDown(KeyCode.Z))
             {
@@ -179,8 +181,11 @@ public class Events : MonoBehaviour {
         else if(events[x, y] == 4)
         {
 
-            eventText.text = "Event 4";
-            eventText.enabled = true;
+            if (!eventText.enabled)
+            {
+                eventText.text = "Event 4";
+                eventText.enabled = true;
+            }
 
             if (Input.GetKeyDown(KeyCode.Z))
             {

@@ -48,7 +48,7 @@ public class GameController : MonoBehaviour {
 
     bool diceRoll(int size, int tresh, int mod)
     {
-        int diceRoll = Random.Range(1, size);
+        int diceRoll = Random.Range(1, size + 1);
         if (diceRoll + mod > tresh)
         {
             return true;

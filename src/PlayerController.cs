@@ -18,7 +18,7 @@ public class PlayerController : MonoBehaviour {
     public float xpos;
     public float zpos;
     public float smooth = 1;
-    public float move = 20;
+    public float move = 10;
 
 
     // Use this for initialization
@@ -237,6 +237,12 @@ public class PlayerController : MonoBehaviour {
                     hasMoved = true;
                 }
             }
+        }
+
+        //hide the last event's text once the player moves on
+        if (hasMoved)
+        {
+            eventController.eventText.enabled = false;
         }
 
         xpos = transform.position.x;

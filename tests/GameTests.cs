@@ -8,10 +8,12 @@ using Xunit;
 
 public class GameTests
 {
-    private static bool offBody(int i, int j) => i != 4 && i != 5 && j != 4 && j != 5;
+    private static bool offBody(int i, int j) => !((i == 4 || i == 5) && j >= 3 && j <= 6) && !((j == 4 || j == 5) && i >= 3 && i <= 6);
 
+    // Every cell off the body holds an event, so Z passes it before each step.
     private static void step(Scene scene, KeyCode key, int x, int z, bool reactor)
     {
+        scene.frame(KeyCode.Z);
         scene.frame(key);
         Assert.Equal((x, z, reactor), (scene.pc.boardx, scene.pc.boardz, scene.pc.inReactor));
     }
@@ -29,7 +31,7 @@ public class GameTests
         Assert.Contains("Events Generated", log.ToString());
         Assert.False(scene.eventText.enabled);
         Assert.Equal("Turns Remaining: 40", scene.turnText.text);
-        Assert.Equal((4, 1), (scene.pc.boardx, scene.pc.boardz));
+        Assert.Equal((4, 3), (scene.pc.boardx, scene.pc.boardz));
         for (int i = 0; i < 10; i++)
         {
             for (int j = 0; j < 10; j++)
@@ -70,15 +72,13 @@ public class GameTests
     public void ArrowsMoveOneCellUnlessTheEdgeOrCentreBlocks()
     {
         Scene scene = new Scene();
+        step(scene, KeyCode.DownArrow, 4, 3, true);
+        step(scene, KeyCode.UpArrow, 4, 2, false);
+        step(scene, KeyCode.UpArrow, 4, 1, false);
         step(scene, KeyCode.UpArrow, 4, 0, false);
         step(scene, KeyCode.UpArrow, 4, 0, false);
         step(scene, KeyCode.RightArrow, 5, 0, false);
         step(scene, KeyCode.LeftArrow, 4, 0, false);
-        step(scene, KeyCode.DownArrow, 4, 1, false);
-        step(scene, KeyCode.DownArrow, 4, 2, false);
-        step(scene, KeyCode.DownArrow, 4, 3, true);
-        step(scene, KeyCode.DownArrow, 4, 3, true);
-        step(scene, KeyCode.UpArrow, 4, 2, false);
     }
 
     [Fact]
@@ -87,29 +87,30 @@ public class GameTests
         Scene scene = new Scene();
         scene.frame();
         Vector3 c = scene.camera.transform.position;
-        // Halfway, smooth 1 by half a second, from (0, 20, 0) toward (5, 0 + 20, -35).
-        Assert.Equal((2.5f, 20f, -17.5f), (c.x, c.y, c.z));
+        // Halfway, smooth 1 by half a second, from (0, 20, 0) toward (5, 0 + 20, -15).
+        Assert.Equal((2.5f, 20f, -7.5f), (c.x, c.y, c.z));
     }
 
     [Fact]
     public void EventCellHoldsTheTokenUntilZPasses()
     {
         Scene scene = new Scene();
-        step(scene, KeyCode.RightArrow, 5, 1, false);
-        step(scene, KeyCode.RightArrow, 6, 1, false);
-        step(scene, KeyCode.LeftArrow, 6, 1, false);
+        scene.frame(KeyCode.UpArrow);
+        scene.frame(KeyCode.LeftArrow);
+        Assert.Equal((4, 2), (scene.pc.boardx, scene.pc.boardz));
         Assert.True(scene.eventText.enabled);
         Assert.Matches("^Event [1-3]$", scene.eventText.text);
 
         scene.frame(KeyCode.X);
         Assert.Equal("you Failed!", scene.eventText.text);
-        step(scene, KeyCode.LeftArrow, 6, 1, false);
-        Assert.True(scene.events.checkEvent(6, 1));
+        scene.frame(KeyCode.LeftArrow);
+        Assert.Equal((4, 2), (scene.pc.boardx, scene.pc.boardz));
+        Assert.True(scene.events.checkEvent(4, 2));
 
         scene.frame(KeyCode.Z);
         Assert.Equal("You passed!", scene.eventText.text);
-        Assert.False(scene.events.checkEvent(6, 1));
-        step(scene, KeyCode.LeftArrow, 5, 1, false);
+        Assert.False(scene.events.checkEvent(4, 2));
+        step(scene, KeyCode.LeftArrow, 3, 2, false);
     }
 
     [Fact]
