@@ -77,7 +77,7 @@ public class Events : MonoBehaviour {
         //temp solution for mini events
         if(events[x, y] == 1)
         {
-            //the label shows until a roll's result replaces it
+            //set the label only as the text appears, so a roll's result stays until the token moves on
             if (!eventText.enabled)
             {
                 eventText.text = "Event 1";
