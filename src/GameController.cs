@@ -59,7 +59,7 @@ public class GameController : MonoBehaviour {
         }
     }
 
-    void Game2()
+    void GameLoop()
     {
         // TakeTurn runs every frame until turnComplete is set, and it reads the player's event
         // state fresh each time.
@@ -93,6 +93,6 @@ public class GameController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Game2();
+        GameLoop();
 	}
 }
