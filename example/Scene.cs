@@ -68,8 +68,8 @@ public class Scene
         {
             line += " | " + eventText.text;
         }
-        return line + " | camera (" + f(c.x) + ", " + f(c.y) + ", " + f(c.z) + ") | red " + f(tint.material.color.r) + " " + f(tint1.material.color.r);
+        return line + " | camera (" + format(c.x) + ", " + format(c.y) + ", " + format(c.z) + ") | red " + format(tint.material.color.r) + " " + format(tint1.material.color.r);
     }
 
-    private static string f(float value) => value.ToString("0.###", CultureInfo.InvariantCulture);
+    private static string format(float value) => value.ToString("0.###", CultureInfo.InvariantCulture);
 }
